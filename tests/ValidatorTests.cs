@@ -1,6 +1,6 @@
 using FluentValidation;
 using Microsoft.Extensions.DependencyInjection;
-using Valratra.Meldavo.CRM.MoneyLaundering.Validator;
+using Example;
 using Valratra.Meldavo.SharedModel.Models.MoneyLaundering;
 
 namespace Valratra.Meldavo.CRM.MoneyLaundering.Tests;
@@ -14,8 +14,7 @@ public class ValidatorTests
 
     private static readonly IServiceProvider Services = new ServiceCollection()
         .AddLogging()
-        .AddLocalization()
-        .AddValidatorsFromAssemblyContaining<PersonModelValidator>()
+        .AddCrmServices()
         .BuildServiceProvider();
 
     private static List<string> Errors<T>(T model, string property) =>
