@@ -128,11 +128,11 @@ public class RuleTests : CrmTestContext
     }
 
     [Fact]
-    public void The_overview_shows_agency_totals_this_analysis_totals_negated_and_the_forecast()
+    public async Task The_overview_shows_agency_totals_this_analysis_totals_negated_and_the_forecast()
     {
         var id = NewAnalysis();
         AddParties(id, new PersonModel { Type = "S" }, new PersonModel { Type = "B" }, new CompanyModel { Type = "B" });
-        Backend.MarkInvoicePaid(Backend.CreateInvoice(0, new InvoiceRequest { Products = [2, 3, 4] }).Result.Value);
+        Backend.MarkInvoicePaid((await Backend.CreateInvoice(0, new InvoiceRequest { Products = [2, 3, 4] })).Value);
         spy.Answers["StatementListById"] = Task.FromResult(new ListResponse<StatementModel>
         {
             IsSuccess = true,
