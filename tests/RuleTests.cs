@@ -108,17 +108,14 @@ public class RuleTests : CrmTestContext
     public async Task With_master_id_2_the_tax_numbers_are_not_asked()
     {
         var id = NewAnalysis();
-        var detail = (await Backend.DetailById(id)).Value!;
-        detail.AgencySellerFiscalIdNumber = detail.AgencyBuyerFiscalIdNumber = "501234567";
-        await Backend.Update(id, detail);
         var cut = OpenHome($"?analysisId={id}&masterId=2");
 
         Link(cut, "Update details").Click();
         Assert.Empty(cut.FindAll("input[placeholder^='Fiscal Identification Number']"));
         FillDetail(cut);
         Link(cut, "Save").Click();
-        detail = (await Backend.DetailById(id)).Value!;
-        Assert.Equal(("N/A", "N/A"), (detail.AgentSellerFiscalIdNumber, detail.AgentBuyerFiscalIdNumber));
+        var detail = (await Backend.DetailById(id)).Value!;
+        Assert.All(new[] { detail.AgencySellerFiscalIdNumber, detail.AgencyBuyerFiscalIdNumber, detail.AgentSellerFiscalIdNumber, detail.AgentBuyerFiscalIdNumber }, number => Assert.Equal("N/A", number));
 
         Link(cut, "Add Person").Click();
         Assert.Empty(cut.FindAll("input[placeholder='Fiscal ID No']"));

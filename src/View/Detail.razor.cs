@@ -95,11 +95,13 @@ namespace Valratra.Meldavo.CRM.MoneyLaundering.View
         {
 
             Loading = true;
-            // The markup shows the fiscal number inputs only when MasterId is 1; for 2 the two
-            // agent numbers are set to "N/A" before validation runs, and they stay set even if
-            // validation fails.
+            // The markup shows the fiscal number inputs only when MasterId is 1; for 2 the four
+            // hidden numbers (agency and agent, seller and buyer) are set to "N/A" before
+            // validation runs, and they stay set even if validation fails.
             if (MasterId != null && MasterId == 2)
             {
+                DetailModel.AgencySellerFiscalIdNumber = "N/A";
+                DetailModel.AgencyBuyerFiscalIdNumber = "N/A";
                 DetailModel.AgentSellerFiscalIdNumber = "N/A";
                 DetailModel.AgentBuyerFiscalIdNumber = "N/A";
             }
