@@ -3,6 +3,7 @@ using Bunit;
 using Example;
 using Example.Components.Pages;
 using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.DependencyInjection;
 using Stubs.Backend;
 using Valratra.Meldavo.SharedModel.Models.MoneyLaundering;
@@ -102,4 +103,21 @@ public abstract class CrmTestContext : BunitContext
             Set(cut, "input[placeholder='Agent Name']", $"Agent {index}", index);
         }
     }
+}
+
+/// <summary>
+/// bUnit's Click, Change and Input start the event and return at once. While a toast's timer renders,
+/// the event waits its turn and a test could read the page before it ran; these wait for it. They are
+/// found before bUnit's because they sit in the tests' own namespace.
+/// </summary>
+internal static class WaitedEvents
+{
+    public static void Click(this IElement element) =>
+        element.ClickAsync(new MouseEventArgs()).GetAwaiter().GetResult();
+
+    public static void Change(this IElement element, object value) =>
+        element.ChangeAsync(new ChangeEventArgs { Value = value }).GetAwaiter().GetResult();
+
+    public static void Input(this IElement element, object value) =>
+        element.InputAsync(new ChangeEventArgs { Value = value }).GetAwaiter().GetResult();
 }
