@@ -156,9 +156,11 @@ public class JobTests : CrmTestContext
         Link(cut, "Remove").Click();
         Assert.Equal("Person confirmation", cut.Find(".modal-title").TextContent);
         cut.Find(".modal-footer a").Click();
+        Assert.False(cut.FindComponent<View.Index>().Instance.Loading);
         Link(cut, "Remove").Click();
         Assert.Equal("Company confirmation", cut.Find(".modal-title").TextContent);
         cut.Find(".modal-footer a").Click();
+        Assert.False(cut.FindComponent<View.Index>().Instance.Loading);
 
         Assert.Empty((await Backend.PersonList(id)).Items);
         Assert.Empty((await Backend.CompanyList(id)).Items);

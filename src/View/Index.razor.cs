@@ -363,6 +363,7 @@ namespace Valratra.Meldavo.CRM.MoneyLaundering.View
                         // open with the same person selected.
                         SelectedPersonModel = new();
                         await LoadData(AnalysisId);
+                        Loading = false;
                     }
                     else
                     {
@@ -419,6 +420,7 @@ namespace Valratra.Meldavo.CRM.MoneyLaundering.View
                         // open with the same company selected.
                         SelectedCompanyModel = new();
                         await LoadData(AnalysisId);
+                        Loading = false;
                     }
                     else
                     {

@@ -162,7 +162,7 @@ public partial class Property
                 selectedAddressLocation.FullName = ModelObject.AddressLocationLevelFullName;
             }
             else
-                toastService.ShowError(String.Join(", ", response.Errors), Loc["ToastTitle"]);
+                toastService.ShowError(response == null ? Loc["ToastError"] : String.Join(", ", response.Errors), Loc["ToastTitle"]);
         }
         else
             PageTitleLabel = Loc["AddTitle"];
