@@ -24,7 +24,7 @@ namespace Valratra.Meldavo.CRM.MoneyLaundering.View
         public List<ProductModel> CollectionOfProducts { get; set; }
         public decimal TotalAmount { get; set; }
         public List<int> SelectedProducts { get; set; } = new();
-        public decimal TaxNumber { get; set; } = 23;
+        public decimal VatRate { get; set; } = 23;
 
         protected override async Task OnInitializedAsync()
         {
@@ -202,16 +202,16 @@ namespace Valratra.Meldavo.CRM.MoneyLaundering.View
                 builder.OpenElement(48, "p");
                 builder.AddContent(49, Loc["VatNumberLabel"].Value);
                 builder.AddContent(50, " ");
-                builder.AddContent(51, HtmlHelper.ConvertDecimalToPercent(TaxNumber));
+                builder.AddContent(51, HtmlHelper.ConvertDecimalToPercent(VatRate));
                 builder.CloseElement();
 
                 builder.OpenElement(52, "p");
                 builder.AddContent(53, Loc["TotalLabel"].Value);
                 builder.AddContent(54, " ");
                 // Gross total adds VAT as a percentage of the summed price, e.g. 100.00 at 23
-                // gives 100 * (23 / 100 + 1) = 123.00. TaxNumber is a whole percentage, not a
+                // gives 100 * (23 / 100 + 1) = 123.00. VatRate is a whole percentage, not a
                 // fraction.
-                builder.AddContent(55, HtmlHelper.ConvertDecimalToMoney(TotalAmount * (TaxNumber / 100 + 1), null));
+                builder.AddContent(55, HtmlHelper.ConvertDecimalToMoney(TotalAmount * (VatRate / 100 + 1), null));
                 builder.CloseElement();
 
                 // The active button exists only with at least one selection, so an invoice is
