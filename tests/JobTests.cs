@@ -10,7 +10,7 @@ namespace Valratra.Meldavo.CRM.MoneyLaundering.Tests;
 public class JobTests : CrmTestContext
 {
     [Fact]
-    public async Task Job01_start_an_analysis_from_a_listing()
+    public async Task Start_an_analysis_from_a_listing()
     {
         var cut = OpenHome();
         Link(cut, "Add Business").Click();
@@ -26,7 +26,7 @@ public class JobTests : CrmTestContext
     }
 
     [Fact]
-    public async Task Job02_open_an_analysis_from_a_seller_or_a_buyer_prospect()
+    public async Task Open_an_analysis_from_a_seller_or_a_buyer_prospect()
     {
         var cut = OpenHome("?prospectSellerId=4");
         Assert.Contains("OPO-2024-0004", cut.Markup);
@@ -37,7 +37,7 @@ public class JobTests : CrmTestContext
     }
 
     [Fact]
-    public void Job03_see_an_analysis_overview()
+    public void See_an_analysis_overview()
     {
         var id = NewAnalysis();
         AddParties(id, new PersonModel { Name = "Ana Silva", Email = "ana@example.pt", Type = "S" }, new CompanyModel { Name = "Norte Lda", Type = "B" });
@@ -53,7 +53,7 @@ public class JobTests : CrmTestContext
     }
 
     [Fact]
-    public async Task Job04_update_the_details()
+    public async Task Update_the_details()
     {
         var id = NewAnalysis();
         var cut = OpenHome($"?analysisId={id}");
@@ -75,7 +75,7 @@ public class JobTests : CrmTestContext
     }
 
     [Fact]
-    public async Task Job05_edit_the_property()
+    public async Task Edit_the_property()
     {
         var id = NewAnalysis();
         var cut = OpenHome($"?analysisId={id}");
@@ -104,7 +104,7 @@ public class JobTests : CrmTestContext
     }
 
     [Fact]
-    public async Task Job06_add_or_edit_a_person()
+    public async Task Add_or_edit_a_person()
     {
         var id = NewAnalysis();
         var cut = OpenHome($"?analysisId={id}");
@@ -127,7 +127,7 @@ public class JobTests : CrmTestContext
     }
 
     [Fact]
-    public async Task Job07_add_or_edit_a_company()
+    public async Task Add_or_edit_a_company()
     {
         var id = NewAnalysis();
         var cut = OpenHome($"?analysisId={id}");
@@ -147,7 +147,7 @@ public class JobTests : CrmTestContext
     }
 
     [Fact]
-    public async Task Job08_remove_a_person_and_a_company()
+    public async Task Remove_a_person_and_a_company()
     {
         var id = NewAnalysis();
         AddParties(id, new PersonModel { Name = "Ana Silva", Type = "S" }, new CompanyModel { Name = "Norte Lda", Type = "B" });
@@ -169,7 +169,7 @@ public class JobTests : CrmTestContext
     }
 
     [Fact]
-    public async Task Job09_buy_services()
+    public async Task Buy_services()
     {
         var id = NewAnalysis();
         AddParties(id, new PersonModel { Name = "Ana Silva", Type = "S" });
@@ -188,7 +188,7 @@ public class JobTests : CrmTestContext
     }
 
     [Fact]
-    public async Task Job10_submit_the_analysis()
+    public async Task Submit_the_analysis()
     {
         var id = SubmittableAnalysis();
         var cut = OpenHome($"?analysisId={id}");
@@ -204,7 +204,7 @@ public class JobTests : CrmTestContext
     }
 
     [Fact]
-    public async Task Job11_read_the_result_and_download_its_pdf()
+    public async Task Read_the_result_and_download_its_pdf()
     {
         var id = SubmittableAnalysis();
         await Backend.Submit(id, new SubmitRequest { SubmitOption = "full" });
